@@ -71,7 +71,7 @@ namespace Immediate_Pointer_Finder
             this.columnHeader6 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
             this.progressBar = new System.Windows.Forms.PictureBox();
-            this.txtFilter = new Immediate_Pointer_Finder.CustomTextBox();
+            this.txtFilter = new CustomTextBox();
             this.panel2.SuspendLayout();
             this.panel1.SuspendLayout();
             this.gpPointerScanOptions.SuspendLayout();
