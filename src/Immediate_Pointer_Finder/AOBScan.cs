@@ -106,7 +106,7 @@ namespace Immediate_Pointer_Finder
                     int i1 = (hNibble ? btPattern[x] & 0xF : 0);
                     byte cmp = (byte)((i0 << 4) + i1);
                     int charIDX = pos + x;
-                    if (cmp != dumpedMemory[charIDX])
+                    if (cmp != (dumpedMemory[charIDX] & ((lNibble ? 0xF0 : 0) | (hNibble ? 0x0F : 0))))
                         return false;
                 }
             }
