@@ -538,7 +538,6 @@ namespace Immediate_Pointer_Finder
             this.progressBar.Size = new System.Drawing.Size(624, 5);
             this.progressBar.TabIndex = 18;
             this.progressBar.TabStop = false;
-            this.progressBar.Visible = false;
             // 
             // txtFilter
             // 
