@@ -417,7 +417,7 @@ namespace Immediate_Pointer_Finder
                     }
                 }
                 List<PointerList> newOrderList = new List<PointerList>();
-                newOrderList.AddRange(pointerList.OrderBy(x => (x.BaseAdded ? x.Address : (x.Address + scanSettings.BaseAddress))));
+                newOrderList.AddRange(pointerList.OrderBy(x => x.Address));
                 pointerList.Clear();
                 pointerList.AddRange(newOrderList);
                 newOrderList.Clear();
@@ -430,10 +430,9 @@ namespace Immediate_Pointer_Finder
                     if (cancelPhase == 2) return;
                     byte[] curByte = new byte[0];
                     List<byte> bytes = new List<byte>();
-                    // The text's file offset is Address minus BaseAddress for plain entries and
-                    // Address as stored for relative ones. Keep this in step with the sort key
-                    // above and the first part of the Address column in CreateListItems.
-                    long adj = (!pointerList[i].BaseAdded ? (pointerList[i].Address - scanSettings.BaseAddress) : pointerList[i].Address);
+                    // The text's file offset is Address minus BaseAddress, as in the first part of
+                    // the Address column in CreateListItems.
+                    long adj = pointerList[i].Address - scanSettings.BaseAddress;
                     // Targets too close to the end for one marker keep empty Data, and
                     // CreateListItems drops them unless AllowEmpty is set.
                     if ((adj + scanSettings.EndBytes.Length) <= len)
@@ -498,8 +497,8 @@ namespace Immediate_Pointer_Finder
                     }
                     if (existing == null)
                     {
-                        long v = (baseAdded ? value : (value - scanSettings.BaseAddress));
-                        long ea = (baseAdded ? endAddress : (endAddress - scanSettings.BaseAddress));
+                        long v = value - scanSettings.BaseAddress;
+                        long ea = endAddress - scanSettings.BaseAddress;
                         // v is the target's file offset and must lie inside the file.
                         bool accept = (v >= 0) && (v < ea);
                         // Offset 0 is accepted without the checks below. Otherwise the target must
@@ -598,9 +597,8 @@ namespace Immediate_Pointer_Finder
                     continue;
                 }
                 ListViewItem item = new ListViewItem();
-                // Example for a plain entry with base 0x08000000 and Address 0x08000100:
-                // "0x00000100 (0x08000100)".
-                item.Text = "0x" + (pointerList[i].BaseAdded ? pointerList[i].Address.ToString("X8") : (pointerList[i].Address - scanSettings.BaseAddress).ToString("X8"));
+                // Example with base 0x08000000 and Address 0x08000100: "0x00000100 (0x08000100)".
+                item.Text = "0x" + (pointerList[i].Address - scanSettings.BaseAddress).ToString("X8");
                 item.Text += " (0x" + pointerList[i].Address.ToString("X8") + ")";
                 item.Tag = i;
                 item.SubItems.Add(pointerList[i].PointersStr);
