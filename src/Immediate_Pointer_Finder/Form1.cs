@@ -885,7 +885,7 @@ namespace Immediate_Pointer_Finder
                         if (!global.columnState[columnHeader3]) continue;
                         cat.ColumnIndex = 0x2;
                         cat.Name = string.Format(sfn, "ANSI");
-                        cat.Encoding = Encoding.GetEncoding("windows-1252");
+                        cat.Encoding = global.ansiEncoding;
                         break;
                     case 0x1:
                         if (!global.columnState[columnHeader4]) continue;

@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -96,6 +98,60 @@ namespace Immediate_Pointer_Finder.Tests
             Assert.DoesNotContain(form.columnHeader5, form.list.Columns.Cast<ColumnHeader>());
             Assert.Contains(form.columnHeader7, form.list.Columns.Cast<ColumnHeader>());
             Assert.Equal(6, Rows()[0].Length);
+        }
+
+        [Fact]
+        public void ExportWritesOneCatalogPerColumnInItsEncoding()
+        {
+            // "Hello" at 0x40 and 0x50, and 9A E8 B9 ("ščą" in the ANSI column) at 0x48.
+            OpenFile(Bytes(0x60, 0x00, 0x08000040u, 0x04, 0x08000048u, 0x08, 0x08000050u,
+                0x40, Text("Hello"), 0x48, new byte[] { 0x9A, 0xE8, 0xB9, 0x00 }, 0x50, Text("Hello")));
+            Search();
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            exportPath = Path.Combine(dir, "out.po");
+            try
+            {
+                form.BeginInvoke((MethodInvoker)SaveInExportDialog);
+                Find<Button>("btnExport").PerformClick();
+                Assert.Equal(new[] { "out_ANSI.po", "out_SJIS.po", "out_UTF16.po", "out_UTF8.po" },
+                    Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n, System.StringComparer.Ordinal));
+
+                byte[] ansi = File.ReadAllBytes(Path.Combine(dir, "out_ANSI.po"));
+                byte[] msgid = Encoding.ASCII.GetBytes("\nmsgid \"").Concat(new byte[] { 0x9A, 0xE8, 0xB9 }).Concat(Encoding.ASCII.GetBytes("\"\n")).ToArray();
+                Assert.Contains(System.BitConverter.ToString(msgid), System.BitConverter.ToString(ansi));
+
+                string[] utf8 = File.ReadAllLines(Path.Combine(dir, "out_UTF8.po"));
+                Assert.Single(utf8, "msgid \"Hello\"");
+                Assert.Equal("# 0x00000040 (0x08000040) <- 0x00000000 (0x08000000); 0x00000050 (0x08000050) <- 0x00000008 (0x08000008)",
+                    utf8[System.Array.IndexOf(utf8, "msgid \"Hello\"") - 1]);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        string exportPath;
+
+        /// <summary>
+        /// Runs inside the Save dialog's modal loop: types the file name and saves.
+        /// </summary>
+        void SaveInExportDialog()
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+            if (dialog == null)
+            {
+                form.BeginInvoke((MethodInvoker)SaveInExportDialog);
+                return;
+            }
+            Descendants(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = exportPath;
+            dialog.AcceptButton.PerformClick();
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
 
         bool[] chooserStartedWith;
