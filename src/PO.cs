@@ -102,6 +102,7 @@ class PO
         if (removeHeader)
         {
             // Remove header.
+            catalog.Comments.RemoveAt(0);
             catalog.Keys.RemoveAt(0);
             catalog.Values.RemoveAt(0);
         }

@@ -31,23 +31,20 @@ namespace Immediate_Pointer_Finder.Tests
     public class PoTests
     {
         [Fact]
-        public void SavedCatalogReadsBackWithHeaderMultiLineTextAndJoinedComment()
+        public void SavedCatalogReadsBackWithoutHeaderAndWithMultiLineText()
         {
-            // Built as Export as PO builds it: the header first, then one entry per distinct text
-            // with the rows that share it joined in its comment.
-            string header = "Language: en_US\nProject-Id-Version: \nContent-Type: text/plain; charset=UTF-8\nGenerated-By: Immediate Pointer Finder 1.0\n";
             POCatalog catalog = new POCatalog();
-            catalog.Comments.AddRange(new[] { "rom.bin", "0x00000040 (0x08000040) <- 0x00000000 (0x08000000); 0x00000080 (0x08000080) <- 0x00000004 (0x08000004)" });
-            catalog.Keys.AddRange(new[] { "", "Line one\nLine two" });
-            catalog.Values.AddRange(new[] { header, "" });
+            catalog.Comments.AddRange(new[] { "rom.bin", "at 0x40", "at 0x48" });
+            catalog.Keys.AddRange(new[] { "", "Line one\nLine two", "Hello" });
+            catalog.Values.AddRange(new[] { "Language: en_US\nContent-Type: text/plain; charset=UTF-8\n", "", "" });
             string path = Path.GetTempFileName();
             try
             {
                 Assert.True(Functions.SavePO(path, catalog, Encoding.UTF8));
-                POCatalog read = PO.Parse(File.ReadAllLines(path), false);
-                Assert.Equal(new[] { "# rom.bin", "# " + catalog.Comments[1] }, read.Comments);
-                Assert.Equal(catalog.Keys, read.Keys);
-                Assert.Equal(catalog.Values, read.Values);
+                POCatalog read = PO.Parse(File.ReadAllLines(path));
+                Assert.Equal(new[] { "# at 0x40", "# at 0x48" }, read.Comments);
+                Assert.Equal(new[] { "Line one\nLine two", "Hello" }, read.Keys);
+                Assert.Equal(new[] { "", "" }, read.Values);
             }
             finally
             {
