@@ -147,12 +147,12 @@ class ThingyTable
                     case "<":
                         {
                             // Tries the one-digit form <0xA> before the two-digit form <0xAB>.
-                            if (pos != 0 && pos + 5 <= str.Length) for (int i = 1; i <= 2; i++)
+                            if (pos + 5 <= str.Length) for (int i = 1; i <= 2; i++)
                             {
                                 String s = str.Substring(pos, 3).ToUpper();
-                                if (s == "<0X" && str[pos + 3 + i] == '>')
+                                if (s == "<0X" && pos + 3 + i < str.Length && str[pos + 3 + i] == '>')
                                 {
-                                    stepBy = 3 + i;
+                                    stepBy = 4 + i;
                                     s = str.Substring(pos + 3, i);
                                     if (isHexString(s))
                                     {

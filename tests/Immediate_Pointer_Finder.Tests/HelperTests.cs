@@ -20,6 +20,11 @@ namespace Immediate_Pointer_Finder.Tests
                 // The longer entry wins over its prefix; 44 has no text, so it is unmapped.
                 Assert.Equal("ABACx<0x44>", ThingyTable.DecodeUsingTable(new byte[] { 0x41, 0x42, 0x41, 0x43, 0x0A, 0x44 }, 0, global.maxLen));
                 Assert.Equal("ABA[...]", ThingyTable.DecodeUsingTable(new byte[] { 0x41, 0x42, 0x41, 0x43 }, 0, 6));
+
+                // An escape is read at the start too, with its bracket; one cut short is dropped.
+                ThingyTable.tables.Add(ThingyTable.ParseTable(new[] { "3E=>" }));
+                Assert.Equal(new byte[] { 0x44, 0x3E }, ThingyTable.EncodeUsingTable("<0x44>>", 1));
+                Assert.Equal(new byte[] { 0x3E }, ThingyTable.EncodeUsingTable("><0x44", 1));
             }
             finally
             {
