@@ -77,6 +77,7 @@ class PO
                         // A blank line always resets the state, so a key with no msgstr is
                         // discarded.
                         entry = ""; comment = ""; key = ""; val = "";
+                        current = EntryType.Comment;
                     }
                     else
                     {

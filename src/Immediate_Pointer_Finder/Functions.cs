@@ -132,13 +132,13 @@ namespace Immediate_Pointer_Finder
                 {
                     if ((entries.Comments.Count > i) && entries.Comments[i].Length > 0)
                     {
-                        str = entries.Comments[i].Replace("\r\n", "\n").Replace("\n", "\\n\"\n\"");
-                        if (str.Contains(@"\n"))
-                            str = "\"\n\"" + str;
-                        if (str.Length > 2 && str.EndsWith("\n\""))
-                            str = str.Substring(0, str.Length - 3);
-                        bw.Write(enc.GetBytes("# " + str));
-                        bw.Write(Encoding.ASCII.GetBytes("\n"));
+                        // Each line is its own comment line. Lines that Parse kept start with '#'
+                        // already and get no second marker.
+                        foreach (String line in entries.Comments[i].Replace("\r\n", "\n").Split('\n'))
+                        {
+                            bw.Write(enc.GetBytes((line.StartsWith("#") ? "" : "# ") + line));
+                            bw.Write(Encoding.ASCII.GetBytes("\n"));
+                        }
                     }
 
                     // A multi-line string becomes an empty first line plus one quoted line per

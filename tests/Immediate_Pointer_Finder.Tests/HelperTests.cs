@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Text;
 using Xunit;
 
@@ -39,17 +40,22 @@ namespace Immediate_Pointer_Finder.Tests
         public void SavedCatalogReadsBackWithoutHeaderAndWithMultiLineText()
         {
             POCatalog catalog = new POCatalog();
-            catalog.Comments.AddRange(new[] { "rom.bin", "at 0x40", "at 0x48" });
+            catalog.Comments.AddRange(new[] { "rom.bin", "at 0x40\nat 0x44", "at 0x48" });
             catalog.Keys.AddRange(new[] { "", "Line one\nLine two", "Hello" });
             catalog.Values.AddRange(new[] { "Language: en_US\nContent-Type: text/plain; charset=UTF-8\n", "", "" });
             string path = Path.GetTempFileName();
             try
             {
                 Assert.True(Functions.SavePO(path, catalog, Encoding.UTF8));
-                POCatalog read = PO.Parse(File.ReadAllLines(path));
-                Assert.Equal(new[] { "# at 0x40", "# at 0x48" }, read.Comments);
+                // Blank lines at the end add no entry.
+                POCatalog read = PO.Parse(File.ReadAllLines(path).Concat(new[] { "", "" }).ToArray());
+                Assert.Equal(new[] { "# at 0x40\n# at 0x44", "# at 0x48" }, read.Comments);
                 Assert.Equal(new[] { "Line one\nLine two", "Hello" }, read.Keys);
                 Assert.Equal(new[] { "", "" }, read.Values);
+
+                // Saving what was read keeps its comments as they were.
+                Assert.True(Functions.SavePO(path, read, Encoding.UTF8));
+                Assert.Equal(read.Comments, PO.Parse(File.ReadAllLines(path), false).Comments);
             }
             finally
             {
