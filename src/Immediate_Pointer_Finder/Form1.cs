@@ -768,7 +768,7 @@ namespace Immediate_Pointer_Finder
 
         private void CopyAddressToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (list.SelectedIndices.Count == 0)
+            if (list.SelectedIndices.Count == 0 || currentWorkOrder != enWork.Nothing)
                 return;
             int idx = list.SelectedIndices[0];
             if (filteredListItems[idx].Tag == null)
@@ -779,7 +779,7 @@ namespace Immediate_Pointer_Finder
 
         private void CopyPointersToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (list.SelectedIndices.Count == 0)
+            if (list.SelectedIndices.Count == 0 || currentWorkOrder != enWork.Nothing)
                 return;
             int idx = list.SelectedIndices[0];
             if (filteredListItems[idx].Tag == null)

@@ -62,6 +62,15 @@ namespace Immediate_Pointer_Finder.Tests
             Assert.Equal("08000040", Clipboard.GetText());
             menu["copyPointersToolStripMenuItem"].PerformClick();
             Assert.Equal(new[] { "00000000", "00000008" }, Clipboard.GetText().Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries));
+
+            // A new search empties the results behind the rows still shown, so copying waits.
+            Clipboard.SetText("none");
+            Button search = Find<Button>("btnSearch");
+            search.PerformClick();
+            menu["copyAddressToolStripMenuItem"].PerformClick();
+            menu["copyPointersToolStripMenuItem"].PerformClick();
+            Assert.Equal("none", Clipboard.GetText());
+            Pump(() => search.Text == "Search");
         }
 
         [Fact]
