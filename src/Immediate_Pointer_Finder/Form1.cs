@@ -457,7 +457,7 @@ namespace Immediate_Pointer_Finder
                             if (j != 0x0 && curByte.Length == 0x0)
                                 break;
                             bytes.Add(curByte[0x0]);
-                            reader.BaseStream.Seek((scanSettings.EndBytes.Length - 0x1) * -0x1, SeekOrigin.Current);
+                            reader.BaseStream.Seek((curByte.Length - 0x1) * -0x1, SeekOrigin.Current);
                         }
                         byte[] data = bytes.ToArray();
                         pointerList[i].Data = data;
@@ -723,6 +723,8 @@ namespace Immediate_Pointer_Finder
         {
             if (currentWorkOrder == enWork.SearchPointers)
             {
+                if (e.Error != null)
+                    MessageBox.Show(e.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 global.selectedIndex = -1;
                 cancelPhase = 0;
                 CreateListItems();
@@ -810,6 +812,8 @@ namespace Immediate_Pointer_Finder
             Brush foreBrush = new SolidBrush(Color.Black);
             e.Graphics.FillRectangle(backBrush, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height));
             e.Graphics.DrawString(e.Header.Text, e.Font, foreBrush, e.Bounds, global.StringFormat);
+            backBrush.Dispose();
+            foreBrush.Dispose();
         }
 
         #region list-handling
@@ -822,6 +826,7 @@ namespace Immediate_Pointer_Finder
             Rectangle boundsFix = e.Bounds;
             boundsFix.Height -= 1;
             e.Graphics.FillRectangle(br, boundsFix);
+            br.Dispose();
 
             if (((ListView)sender).Focused)
             {
@@ -832,7 +837,8 @@ namespace Immediate_Pointer_Finder
                     boundsFix.Height -= 0x1;
                     // The outline inverts the row colour: LightSteelBlue (176,196,222) gives
                     // (79,59,33).
-                    e.Graphics.DrawRectangle(new Pen(Color.FromArgb(rowcolor.R ^ 0xFF, rowcolor.G ^ 0xFF, rowcolor.B ^ 0xFF)), boundsFix);
+                    using (Pen pen = new Pen(Color.FromArgb(rowcolor.R ^ 0xFF, rowcolor.G ^ 0xFF, rowcolor.B ^ 0xFF)))
+                        e.Graphics.DrawRectangle(pen, boundsFix);
                 }
             }
 
