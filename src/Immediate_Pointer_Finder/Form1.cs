@@ -110,7 +110,7 @@ namespace Immediate_Pointer_Finder
         /// Indexed by cbPtrSize.SelectedIndex, so keep it in the order of the items "2 bytes" and
         /// "4 bytes".
         /// </summary>
-        private int[] pointerSizes = new int[] { 0x2, 0x4 };
+        private int[] pointerSizes = new int[] { 2, 4 };
         private List<PointerList> pointerList = new List<PointerList>();
         /// <summary>
         /// listItems runs parallel to pointerList, with listItems[i] showing pointerList[i]. Filter
@@ -128,7 +128,7 @@ namespace Immediate_Pointer_Finder
             public string Name = "";
             public Encoding Encoding = Encoding.UTF8;
             public POCatalog Entries = new POCatalog();
-            public int ColumnIndex = 0x2;
+            public int ColumnIndex = 2;
         }
         /// <summary>
         /// {0} gets an empty project id, and {1} gets the product name and version.
@@ -154,7 +154,7 @@ namespace Immediate_Pointer_Finder
             btnOpen.Select();
             // Index 1 fires CbPtrSize_SelectedIndexChanged, which sets PointerSize to 4 before any
             // search.
-            cbPtrSize.SelectedIndex = 0x1;
+            cbPtrSize.SelectedIndex = 1;
 
             doubleBufferListView.SetValue(list, true, null);
 
@@ -162,7 +162,7 @@ namespace Immediate_Pointer_Finder
             txtFilter.Hint = "Filter";
             timerForFilter.Enabled = false;
             // Each edit restarts this timer, so filtering runs once, 50 ms after typing stops.
-            timerForFilter.Interval = 0x32; //50;
+            timerForFilter.Interval = 50;
             timerForFilter.Tick += new EventHandler(TimerForFilter_Tick);
 
             progressBarFill.Size = new Size(0, progressBar.Height);
@@ -320,18 +320,18 @@ namespace Immediate_Pointer_Finder
                     // Example: curPos 0x800 of len 0x1000 on a 600-pixel bar gives a 300-pixel
                     // fill.
                     Functions.DoAction(progressBarFill, () => { progressBarFill.Width = (int)(curPos * progressBar.Width / len); });
-                    int minBytes = 0x2 * 7;
+                    int minBytes = 14;
                     // For sizes 2 and 4, steps equals PointerSize, so each window starts
                     // PointerSize bytes after the previous one and the windows overlap.
-                    int steps = scanSettings.PointerSize + (scanSettings.PointerSize % 0x2);
+                    int steps = scanSettings.PointerSize + (scanSettings.PointerSize % 2);
                     // The window shrinks two bytes at a time until it ends before len. Example:
                     // with 10 bytes left it becomes 8, which skips the offset-12 and offset-8
                     // forms below.
                     while ((curPos + minBytes) >= len)
                     {
-                        minBytes -= 0x2;
+                        minBytes -= 2;
                     }
-                    if (minBytes <= 0x0)
+                    if (minBytes <= 0)
                         break;
                     byte[] data = reader.ReadBytes(minBytes);
                     {
@@ -339,24 +339,24 @@ namespace Immediate_Pointer_Finder
                         // bits with the halfword at offset 12 as the lower 16 bits. With 2-byte
                         // pointers the upper half stays zero. Example: 34 12 at offset 0 and 78 56
                         // at offset 12 give 0x12345678 on a little-endian host.
-                        if (minBytes >= (0x2 * 7))
+                        if (minBytes >= 14)
                         {
-                            if(scanSettings.PointerSize > 0x2) buffer[0x2] = data[0x0];
-                            if (scanSettings.PointerSize > 0x3) buffer[0x3] = data[0x1];
-                            buffer[0x0] = data[0xC];
-                            buffer[0x1] = data[0xD];
-                            if(buffer.Length < 0x4) Array.Resize(ref buffer, 0x4);
-                            val = BitConverter.ToUInt32(buffer, 0x0);
+                            if(scanSettings.PointerSize > 2) buffer[2] = data[0];
+                            if (scanSettings.PointerSize > 3) buffer[3] = data[1];
+                            buffer[0] = data[12];
+                            buffer[1] = data[13];
+                            if(buffer.Length < 4) Array.Resize(ref buffer, 4);
+                            val = BitConverter.ToUInt32(buffer, 0);
                             TryAdd(reader, val, curPos, endAddress);
                         }
-                        if (minBytes >= 0x9)
+                        if (minBytes >= 9)
                         {
-                            if (scanSettings.PointerSize > 0x2) buffer[0x2] = data[0x0];
-                            if (scanSettings.PointerSize > 0x3) buffer[0x3] = data[0x1];
-                            buffer[0x0] = data[0x8];
-                            buffer[0x1] = data[0x9];
-                            if (buffer.Length < 0x4) Array.Resize(ref buffer, 0x4);
-                            val = BitConverter.ToUInt32(buffer, 0x0);
+                            if (scanSettings.PointerSize > 2) buffer[2] = data[0];
+                            if (scanSettings.PointerSize > 3) buffer[3] = data[1];
+                            buffer[0] = data[8];
+                            buffer[1] = data[9];
+                            if (buffer.Length < 4) Array.Resize(ref buffer, 4);
+                            val = BitConverter.ToUInt32(buffer, 0);
                             TryAdd(reader, val, curPos, endAddress);
                         }
                         // These breaks leave the whole scan loop, not only this window.
@@ -364,12 +364,12 @@ namespace Immediate_Pointer_Finder
                             break;
                         // The plain candidate is PointerSize bytes read little-endian from the
                         // window start; for 2-byte pointers bytes 2 and 3 stay zero.
-                        buffer = new byte[0x4];
-                        buffer[0x0] = data[0x0];
-                        buffer[0x1] = data[0x1];
-                        if (scanSettings.PointerSize > 0x2) buffer[0x2] = data[0x2];
-                        if (scanSettings.PointerSize > 0x3) buffer[0x3] = data[0x3];
-                        val = BitConverter.ToUInt32(buffer, 0x0);
+                        buffer = new byte[4];
+                        buffer[0] = data[0];
+                        buffer[1] = data[1];
+                        if (scanSettings.PointerSize > 2) buffer[2] = data[2];
+                        if (scanSettings.PointerSize > 3) buffer[3] = data[3];
+                        val = BitConverter.ToUInt32(buffer, 0);
                         // The relative retry runs only when TryAdd returns false, so a value it
                         // returns true for gets no retry.
                         if (!TryAdd(reader, val, curPos, endAddress))
@@ -379,41 +379,41 @@ namespace Immediate_Pointer_Finder
                         // This form takes the two bytes after the first pointer swapped: low byte
                         // from PointerSize+1, high byte from PointerSize, upper half still from
                         // offset 0.
-                        if (minBytes < scanSettings.PointerSize + 0x2)
+                        if (minBytes < scanSettings.PointerSize + 2)
                             break;
-                        if (scanSettings.PointerSize > 0x2) buffer[0x2] = data[0x0];
-                        if (scanSettings.PointerSize > 0x3) buffer[0x3] = data[0x1];
-                        buffer[0x0] = data[scanSettings.PointerSize + 0x1];
-                        buffer[0x1] = data[scanSettings.PointerSize + 0x0];
-                        if (buffer.Length < 0x4) Array.Resize(ref buffer, 0x4);
-                        val = BitConverter.ToUInt32(buffer, 0x0);
+                        if (scanSettings.PointerSize > 2) buffer[2] = data[0];
+                        if (scanSettings.PointerSize > 3) buffer[3] = data[1];
+                        buffer[0] = data[scanSettings.PointerSize + 1];
+                        buffer[1] = data[scanSettings.PointerSize];
+                        if (buffer.Length < 4) Array.Resize(ref buffer, 4);
+                        val = BitConverter.ToUInt32(buffer, 0);
                         TryAdd(reader, val, curPos, endAddress);
                         // Upper half from offset 0, lower half from offset 2*PointerSize in file
                         // order.
-                        if (minBytes < (scanSettings.PointerSize * 0x2) + 0x2)
+                        if (minBytes < (scanSettings.PointerSize * 2) + 2)
                             break;
-                        if (scanSettings.PointerSize > 0x2) buffer[0x2] = data[0x0];
-                        if (scanSettings.PointerSize > 0x3) buffer[0x3] = data[0x1];
-                        buffer[0x0] = data[(scanSettings.PointerSize * 0x2) + 0x0];
-                        buffer[0x1] = data[(scanSettings.PointerSize * 0x2) + 0x1];
-                        if (buffer.Length < 0x4) Array.Resize(ref buffer, 0x4);
-                        val = BitConverter.ToUInt32(buffer, 0x0);
+                        if (scanSettings.PointerSize > 2) buffer[2] = data[0];
+                        if (scanSettings.PointerSize > 3) buffer[3] = data[1];
+                        buffer[0] = data[scanSettings.PointerSize * 2];
+                        buffer[1] = data[(scanSettings.PointerSize * 2) + 1];
+                        if (buffer.Length < 4) Array.Resize(ref buffer, 4);
+                        val = BitConverter.ToUInt32(buffer, 0);
                         TryAdd(reader, val, curPos, endAddress);
                         // Lower half from offset 4. With 2-byte pointers this repeats the previous
                         // form, and TryAdd does not record a position twice for one target.
-                        if (minBytes < (0x2 * 0x3))
+                        if (minBytes < 6)
                             break;
-                        if (scanSettings.PointerSize > 0x2) buffer[0x2] = data[0x0];
-                        if (scanSettings.PointerSize > 0x3) buffer[0x3] = data[0x1];
-                        buffer[0x0] = data[0x4];
-                        buffer[0x1] = data[0x5];
-                        if (buffer.Length < 0x4) Array.Resize(ref buffer, 0x4);
-                        val = BitConverter.ToUInt32(buffer, 0x0);
+                        if (scanSettings.PointerSize > 2) buffer[2] = data[0];
+                        if (scanSettings.PointerSize > 3) buffer[3] = data[1];
+                        buffer[0] = data[4];
+                        buffer[1] = data[5];
+                        if (buffer.Length < 4) Array.Resize(ref buffer, 4);
+                        val = BitConverter.ToUInt32(buffer, 0);
                         TryAdd(reader, val, curPos, endAddress);
                         // Rewind the window and advance by steps, a net move of PointerSize bytes.
                         // This holds only because TryAdd leaves the reader position as it found
                         // it.
-                        reader.BaseStream.Seek((minBytes * -0x1) + steps, SeekOrigin.Current);
+                        reader.BaseStream.Seek(steps - minBytes, SeekOrigin.Current);
                     }
                 }
                 List<PointerList> newOrderList = new List<PointerList>();
@@ -442,7 +442,7 @@ namespace Immediate_Pointer_Finder
                         // Slide an EndBytes-sized window one byte at a time, keeping each window's
                         // first byte until it equals the marker or maxLen - EndBytes.Length bytes
                         // are kept. Example: marker 00 00 over 41 00 42 00 00 00 keeps 41 00 42.
-                        for (int j = 0x0; (j + scanSettings.EndBytes.Length) < global.maxLen; j++)
+                        for (int j = 0; (j + scanSettings.EndBytes.Length) < global.maxLen; j++)
                         {
                             if (cancelPhase == 2) return;
                             // distance counts steps from adj and caps the walk at the file length,
@@ -454,10 +454,10 @@ namespace Immediate_Pointer_Finder
                                 break;
                             // An empty read after the first byte means end of file. j == 0 is
                             // exempt because the check above guarantees a full first window.
-                            if (j != 0x0 && curByte.Length == 0x0)
+                            if (j != 0 && curByte.Length == 0)
                                 break;
-                            bytes.Add(curByte[0x0]);
-                            reader.BaseStream.Seek((curByte.Length - 0x1) * -0x1, SeekOrigin.Current);
+                            bytes.Add(curByte[0]);
+                            reader.BaseStream.Seek(1 - curByte.Length, SeekOrigin.Current);
                         }
                         byte[] data = bytes.ToArray();
                         pointerList[i].Data = data;
@@ -533,7 +533,7 @@ namespace Immediate_Pointer_Finder
                                             // This reads the PointerSize bytes just before the
                                             // target, overlapping the marker bytes. Example:
                                             // 4-byte pointers and target 0x100 read 0xFC to 0xFF.
-                                            reader.BaseStream.Seek(scanSettings.PointerSize * -0x1, SeekOrigin.Current);
+                                            reader.BaseStream.Seek(-scanSettings.PointerSize, SeekOrigin.Current);
                                             data = reader.ReadBytes(scanSettings.PointerSize);
                                             if (data.Length < 4) Array.Resize(ref data, 4);
                                             uint tmpVal = BitConverter.ToUInt32(data, 0);
@@ -754,13 +754,13 @@ namespace Immediate_Pointer_Finder
             {
                 ListViewItem item = new ListViewItem();
                 item.Text = filteredListItems[e.ItemIndex].Text;
-                item.SubItems.Add(filteredListItems[e.ItemIndex].SubItems[0x1]);
+                item.SubItems.Add(filteredListItems[e.ItemIndex].SubItems[1]);
                 int count = 0;
                 foreach (KeyValuePair<ColumnHeader, bool> kv in global.columnState)
                 {
                     if (global.columnState[kv.Key])
                     {
-                        item.SubItems.Add(filteredListItems[e.ItemIndex].SubItems[count + 0x2]);
+                        item.SubItems.Add(filteredListItems[e.ItemIndex].SubItems[count + 2]);
                     }
                     count++;
                 }
@@ -833,8 +833,8 @@ namespace Immediate_Pointer_Finder
                 if ((e.Item.Selected) || (e.Item.Focused))
                 {
                     boundsFix = e.Item.Bounds;
-                    boundsFix.Width -= 0x2;
-                    boundsFix.Height -= 0x1;
+                    boundsFix.Width -= 2;
+                    boundsFix.Height -= 1;
                     // The outline inverts the row colour: LightSteelBlue (176,196,222) gives
                     // (79,59,33).
                     using (Pen pen = new Pen(Color.FromArgb(rowcolor.R ^ 0xFF, rowcolor.G ^ 0xFF, rowcolor.B ^ 0xFF)))
@@ -879,7 +879,7 @@ namespace Immediate_Pointer_Finder
             List<csCatalog> cats = new List<csCatalog>();
             // Slots run in the order ANSI, UTF-8, UTF-16, SJIS, Table; a skipped slot keeps an
             // empty Name and is not saved.
-            cats.AddRange(new csCatalog[0x5]);
+            cats.AddRange(new csCatalog[5]);
 
             for (int i = 0; i < cats.Count; i++)
             {
@@ -887,33 +887,33 @@ namespace Immediate_Pointer_Finder
                 csCatalog cat = cats[i];
                 switch (i)
                 {
-                    case 0x0:
+                    case 0:
                         if (!global.columnState[columnHeader3]) continue;
-                        cat.ColumnIndex = 0x2;
+                        cat.ColumnIndex = 2;
                         cat.Name = string.Format(sfn, "ANSI");
                         cat.Encoding = global.ansiEncoding;
                         break;
-                    case 0x1:
+                    case 1:
                         if (!global.columnState[columnHeader4]) continue;
-                        cat.ColumnIndex = 0x3;
+                        cat.ColumnIndex = 3;
                         cat.Name = string.Format(sfn, "UTF8");
                         cat.Encoding = Encoding.UTF8;
                         break;
-                    case 0x2:
+                    case 2:
                         if (!global.columnState[columnHeader5]) continue;
-                        cat.ColumnIndex = 0x4;
+                        cat.ColumnIndex = 4;
                         cat.Name = string.Format(sfn, "UTF16");
                         cat.Encoding = Encoding.Unicode;
                         break;
-                    case 0x3:
+                    case 3:
                         if (!global.columnState[columnHeader6]) continue;
-                        cat.ColumnIndex = 0x5;
+                        cat.ColumnIndex = 5;
                         cat.Name = string.Format(sfn, "SJIS");
                         cat.Encoding = Encoding.GetEncoding("sjis");
                         break;
-                    case 0x4:
+                    case 4:
                         if (!global.columnState[columnHeader7] || ThingyTable.tables.Count == 0) continue;
-                        cat.ColumnIndex = 0x6;
+                        cat.ColumnIndex = 6;
                         cat.Name = string.Format(sfn, "TABLE");
                         break;
                     default:
@@ -931,35 +931,35 @@ namespace Immediate_Pointer_Finder
                 switch (i)
                 {
                     // Same skip rules as the loop above; keep both in step.
-                    case 0x0: if (!global.columnState[columnHeader3]) continue; break;
-                    case 0x1: if (!global.columnState[columnHeader4]) continue; break;
-                    case 0x2: if (!global.columnState[columnHeader5]) continue; break;
-                    case 0x3: if (!global.columnState[columnHeader6]) continue; break;
-                    case 0x4: if (!global.columnState[columnHeader7] || ThingyTable.tables.Count == 0) continue; break;
+                    case 0: if (!global.columnState[columnHeader3]) continue; break;
+                    case 1: if (!global.columnState[columnHeader4]) continue; break;
+                    case 2: if (!global.columnState[columnHeader5]) continue; break;
+                    case 3: if (!global.columnState[columnHeader6]) continue; break;
+                    case 4: if (!global.columnState[columnHeader7] || ThingyTable.tables.Count == 0) continue; break;
                     default: continue;
                 }
                 // Exports every listed entry, not only those passing the current filter.
-                for (int j = 0x0; j < listItems.Count; j++)
+                for (int j = 0; j < listItems.Count; j++)
                 {
                     csCatalog cat = cats[i];
                     // Identical texts share one msgid and have their addresses joined in its
                     // comment. An empty text matches the header's empty key and is appended to the
                     // header comment.
                     int foundIdx = cat.Entries.Keys.IndexOf(listItems[j].SubItems[cat.ColumnIndex].Text);
-                    if(foundIdx == -0x1)
+                    if(foundIdx == -1)
                     {
-                        cat.Entries.Comments.Add(listItems[j].Text + " <- " + listItems[j].SubItems[0x1].Text);
+                        cat.Entries.Comments.Add(listItems[j].Text + " <- " + listItems[j].SubItems[1].Text);
                         cat.Entries.Keys.Add(listItems[j].SubItems[cat.ColumnIndex].Text);
                         cat.Entries.Values.Add("");
                     }
                     else
                     {
-                        cat.Entries.Comments[foundIdx] += "; " + listItems[j].Text + " <- " + listItems[j].SubItems[0x1].Text;
+                        cat.Entries.Comments[foundIdx] += "; " + listItems[j].Text + " <- " + listItems[j].SubItems[1].Text;
                     }
                 }
             }
 
-            for(int i = 0x0; i < cats.Count; i++)
+            for(int i = 0; i < cats.Count; i++)
             {
                 csCatalog cat = cats[i];
                 if(cat.Name != "")
