@@ -92,7 +92,7 @@ namespace Immediate_Pointer_Finder
             this.btnSearch.TabIndex = 10;
             this.btnSearch.Text = "Search";
             this.btnSearch.UseVisualStyleBackColor = false;
-            this.btnSearch.Click += new System.EventHandler(this.Button1_Click);
+            this.btnSearch.Click += new System.EventHandler(this.BtnSearch_Click);
             // 
             // txtBaseAddress
             // 
@@ -130,7 +130,7 @@ namespace Immediate_Pointer_Finder
             this.btnOpen.TabIndex = 0;
             this.btnOpen.Text = "Open File...";
             this.btnOpen.UseVisualStyleBackColor = false;
-            this.btnOpen.Click += new System.EventHandler(this.Button2_Click);
+            this.btnOpen.Click += new System.EventHandler(this.BtnOpen_Click);
             // 
             // lbBaseAddress
             // 
@@ -209,7 +209,7 @@ namespace Immediate_Pointer_Finder
             this.btnExport.TabIndex = 18;
             this.btnExport.Text = "Export as PO...";
             this.btnExport.UseVisualStyleBackColor = false;
-            this.btnExport.Click += new System.EventHandler(this.Button1_Click_1);
+            this.btnExport.Click += new System.EventHandler(this.BtnExport_Click);
             // 
             // chkRelative
             // 
@@ -422,7 +422,7 @@ namespace Immediate_Pointer_Finder
             this.btnLoadTable.TabIndex = 1;
             this.btnLoadTable.Text = "Load Table...";
             this.btnLoadTable.UseVisualStyleBackColor = false;
-            this.btnLoadTable.Click += new System.EventHandler(this.Button3_Click);
+            this.btnLoadTable.Click += new System.EventHandler(this.BtnLoadTable_Click);
             // 
             // contextMenuStrip1
             // 

@@ -180,7 +180,7 @@ namespace Immediate_Pointer_Finder
             Functions.UpdateColumnStatus(columnHeader7, false);
         }
 
-        private void Button2_Click(object sender, EventArgs e)
+        private void BtnOpen_Click(object sender, EventArgs e)
         {
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
@@ -204,7 +204,7 @@ namespace Immediate_Pointer_Finder
             }
         }
 
-        private void Button1_Click(object sender, EventArgs e)
+        private void BtnSearch_Click(object sender, EventArgs e)
         {
             // While a search runs this button cancels. The first click stops the pointer scan, and
             // the second also stops the text pass.
@@ -650,7 +650,7 @@ namespace Immediate_Pointer_Finder
             list.EndUpdate();
         }
 
-        private void Button3_Click(object sender, EventArgs e)
+        private void BtnLoadTable_Click(object sender, EventArgs e)
         {
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
@@ -860,7 +860,7 @@ namespace Immediate_Pointer_Finder
             copyAddressToolStripMenuItem.Visible = copyPointersToolStripMenuItem.Visible = (filteredListItems.Count > 0);
         }
 
-        private void Button1_Click_1(object sender, EventArgs e)
+        private void BtnExport_Click(object sender, EventArgs e)
         {
             string sfn = "";
             using (SaveFileDialog dialog = new SaveFileDialog())
