@@ -42,7 +42,7 @@ namespace Immediate_Pointer_Finder
             this.chkEmpty = new System.Windows.Forms.CheckBox();
             this.btnExport = new System.Windows.Forms.Button();
             this.chkRelative = new System.Windows.Forms.CheckBox();
-            this.lbTableNAme = new System.Windows.Forms.Label();
+            this.lbTableName = new System.Windows.Forms.Label();
             this.gpPointerScanOptions = new System.Windows.Forms.GroupBox();
             this.cbPtrSize = new System.Windows.Forms.ComboBox();
             this.lbPointerSize = new System.Windows.Forms.Label();
@@ -176,7 +176,7 @@ namespace Immediate_Pointer_Finder
             this.panel1.Controls.Add(this.chkEmpty);
             this.panel1.Controls.Add(this.btnExport);
             this.panel1.Controls.Add(this.chkRelative);
-            this.panel1.Controls.Add(this.lbTableNAme);
+            this.panel1.Controls.Add(this.lbTableName);
             this.panel1.Controls.Add(this.gpPointerScanOptions);
             this.panel1.Controls.Add(this.gpRegion);
             this.panel1.Controls.Add(this.btnLoadTable);
@@ -223,19 +223,19 @@ namespace Immediate_Pointer_Finder
             this.chkRelative.Text = "Include Relative Pointers";
             this.chkRelative.UseVisualStyleBackColor = true;
             // 
-            // lbTableNAme
+            // lbTableName
             // 
-            this.lbTableNAme.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            this.lbTableName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.lbTableNAme.AutoEllipsis = true;
-            this.lbTableNAme.ForeColor = System.Drawing.Color.Azure;
-            this.lbTableNAme.Location = new System.Drawing.Point(10, 69);
-            this.lbTableNAme.Name = "lbTableNAme";
-            this.lbTableNAme.Size = new System.Drawing.Size(222, 16);
-            this.lbTableNAme.TabIndex = 17;
-            this.lbTableNAme.Text = "No table file loaded.";
-            this.lbTableNAme.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lbTableNAme.Visible = false;
+            this.lbTableName.AutoEllipsis = true;
+            this.lbTableName.ForeColor = System.Drawing.Color.Azure;
+            this.lbTableName.Location = new System.Drawing.Point(10, 69);
+            this.lbTableName.Name = "lbTableName";
+            this.lbTableName.Size = new System.Drawing.Size(222, 16);
+            this.lbTableName.TabIndex = 17;
+            this.lbTableName.Text = "No table file loaded.";
+            this.lbTableName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lbTableName.Visible = false;
             // 
             // gpPointerScanOptions
             // 
@@ -622,7 +622,7 @@ namespace Immediate_Pointer_Finder
         private Label label8;
         private Label label9;
         private TextBox txtStart;
-        private Label lbTableNAme;
+        private Label lbTableName;
         private PictureBox progressBar;
         private CheckBox chkRelative;
         public ToolStripMenuItem chooseColumnsToolStripMenuItem;

@@ -196,8 +196,8 @@ namespace Immediate_Pointer_Finder
                 global.selectedIndex = -1;
                 lastSearch = new ScanSettings();
                 ThingyTable.tables = new List<Dictionary<string, string>>();
-                lbTableNAme.Visible = false;
-                lbTableNAme.Text = "";
+                lbTableName.Visible = false;
+                lbTableName.Text = "";
                 btnLoadTable.Enabled = btnSearch.Enabled = true;
 
                 btnSearch.Select();
@@ -674,8 +674,8 @@ namespace Immediate_Pointer_Finder
                             listItems[i].SubItems[6].Text = pointerList[i].Table;
                         }
                     }
-                    lbTableNAme.Text = dialog.SafeFileName;
-                    lbTableNAme.Visible = true;
+                    lbTableName.Text = dialog.SafeFileName;
+                    lbTableName.Visible = true;
                     Functions.UpdateColumnStatus(columnHeader7, true);
                     Filter(txtFilter.CurrentText);
                 }
