@@ -12,27 +12,27 @@ namespace Immediate_Pointer_Finder
 
         private void ChkAnsi_CheckedChanged(object sender, EventArgs e)
         {
-            Functions.UpdateColumnStatus(global.mainForm.columnHeader3, chkAnsi.Checked);
+            Functions.UpdateColumnStatus(global.mainForm.colAnsi, chkAnsi.Checked);
         }
 
         private void ChkUtf8_CheckedChanged(object sender, EventArgs e)
         {
-            Functions.UpdateColumnStatus(global.mainForm.columnHeader4, chkUtf8.Checked);
+            Functions.UpdateColumnStatus(global.mainForm.colUtf8, chkUtf8.Checked);
         }
 
         private void ChkUtf16_CheckedChanged(object sender, EventArgs e)
         {
-            Functions.UpdateColumnStatus(global.mainForm.columnHeader5, chkUtf16.Checked);
+            Functions.UpdateColumnStatus(global.mainForm.colUtf16, chkUtf16.Checked);
         }
 
         private void ChkSjis_CheckedChanged(object sender, EventArgs e)
         {
-            Functions.UpdateColumnStatus(global.mainForm.columnHeader6, chkSjis.Checked);
+            Functions.UpdateColumnStatus(global.mainForm.colSjis, chkSjis.Checked);
         }
 
         private void ChkTable_CheckedChanged(object sender, EventArgs e)
         {
-            Functions.UpdateColumnStatus(global.mainForm.columnHeader7, chkTable.Checked);
+            Functions.UpdateColumnStatus(global.mainForm.colTable, chkTable.Checked);
         }
     }
 }

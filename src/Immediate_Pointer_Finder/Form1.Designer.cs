@@ -63,13 +63,13 @@ namespace Immediate_Pointer_Finder
             this.copyPointersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
             this.list = new System.Windows.Forms.ListView();
-            this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader6 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
+            this.colAddress = new System.Windows.Forms.ColumnHeader();
+            this.colPointers = new System.Windows.Forms.ColumnHeader();
+            this.colAnsi = new System.Windows.Forms.ColumnHeader();
+            this.colUtf8 = new System.Windows.Forms.ColumnHeader();
+            this.colUtf16 = new System.Windows.Forms.ColumnHeader();
+            this.colSjis = new System.Windows.Forms.ColumnHeader();
+            this.colTable = new System.Windows.Forms.ColumnHeader();
             this.progressBar = new System.Windows.Forms.PictureBox();
             this.txtFilter = new CustomTextBox();
             this.panel2.SuspendLayout();
@@ -467,13 +467,13 @@ namespace Immediate_Pointer_Finder
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.list.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader1,
-            this.columnHeader2,
-            this.columnHeader3,
-            this.columnHeader4,
-            this.columnHeader5,
-            this.columnHeader6,
-            this.columnHeader7});
+            this.colAddress,
+            this.colPointers,
+            this.colAnsi,
+            this.colUtf8,
+            this.colUtf16,
+            this.colSjis,
+            this.colTable});
             this.list.ContextMenuStrip = this.contextMenuStrip1;
             this.list.FullRowSelect = true;
             this.list.HideSelection = false;
@@ -493,40 +493,40 @@ namespace Immediate_Pointer_Finder
             this.list.RetrieveVirtualItem += new System.Windows.Forms.RetrieveVirtualItemEventHandler(this.List_RetrieveVirtualItem);
             this.list.SelectedIndexChanged += new System.EventHandler(this.List_SelectedIndexChanged);
             // 
-            // columnHeader1
+            // colAddress
             // 
-            this.columnHeader1.Text = "Address";
-            this.columnHeader1.Width = 82;
+            this.colAddress.Text = "Address";
+            this.colAddress.Width = 82;
             // 
-            // columnHeader2
+            // colPointers
             // 
-            this.columnHeader2.Text = "Pointers";
-            this.columnHeader2.Width = 82;
+            this.colPointers.Text = "Pointers";
+            this.colPointers.Width = 82;
             // 
-            // columnHeader3
+            // colAnsi
             // 
-            this.columnHeader3.Text = "ANSI";
-            this.columnHeader3.Width = 86;
+            this.colAnsi.Text = "ANSI";
+            this.colAnsi.Width = 86;
             // 
-            // columnHeader4
+            // colUtf8
             // 
-            this.columnHeader4.Text = "UTF-8";
-            this.columnHeader4.Width = 86;
+            this.colUtf8.Text = "UTF-8";
+            this.colUtf8.Width = 86;
             // 
-            // columnHeader5
+            // colUtf16
             // 
-            this.columnHeader5.Text = "UTF-16";
-            this.columnHeader5.Width = 86;
+            this.colUtf16.Text = "UTF-16";
+            this.colUtf16.Width = 86;
             // 
-            // columnHeader6
+            // colSjis
             // 
-            this.columnHeader6.Text = "SJIS";
-            this.columnHeader6.Width = 86;
+            this.colSjis.Text = "SJIS";
+            this.colSjis.Width = 86;
             // 
-            // columnHeader7
+            // colTable
             // 
-            this.columnHeader7.Text = "Table";
-            this.columnHeader7.Width = 86;
+            this.colTable.Text = "Table";
+            this.colTable.Width = 86;
             // 
             // progressBar
             // 
@@ -606,13 +606,13 @@ namespace Immediate_Pointer_Finder
         private Label lbPointerSize;
         private ContextMenuStrip contextMenuStrip1;
         private BackgroundWorker backgroundWorker1;
-        private System.Windows.Forms.ColumnHeader columnHeader1;
-        private System.Windows.Forms.ColumnHeader columnHeader2;
-        public System.Windows.Forms.ColumnHeader columnHeader3;
-        public System.Windows.Forms.ColumnHeader columnHeader4;
-        public System.Windows.Forms.ColumnHeader columnHeader5;
-        public System.Windows.Forms.ColumnHeader columnHeader6;
-        public System.Windows.Forms.ColumnHeader columnHeader7;
+        private System.Windows.Forms.ColumnHeader colAddress;
+        private System.Windows.Forms.ColumnHeader colPointers;
+        public System.Windows.Forms.ColumnHeader colAnsi;
+        public System.Windows.Forms.ColumnHeader colUtf8;
+        public System.Windows.Forms.ColumnHeader colUtf16;
+        public System.Windows.Forms.ColumnHeader colSjis;
+        public System.Windows.Forms.ColumnHeader colTable;
         public System.Windows.Forms.ListView list;
         private GroupBox gpPointerScanOptions;
         private GroupBox gpRegion;

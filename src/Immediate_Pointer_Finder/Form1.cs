@@ -172,12 +172,12 @@ namespace Immediate_Pointer_Finder
 
             // Order matters: List_RetrieveVirtualItem maps the n-th entry to subitem n+2, ANSI at
             // 2 through Table at 6. The Table column starts hidden until a table is loaded.
-            global.columnState.Add(columnHeader3, true);
-            global.columnState.Add(columnHeader4, true);
-            global.columnState.Add(columnHeader5, true);
-            global.columnState.Add(columnHeader6, true);
-            global.columnState.Add(columnHeader7, false);
-            Functions.UpdateColumnStatus(columnHeader7, false);
+            global.columnState.Add(colAnsi, true);
+            global.columnState.Add(colUtf8, true);
+            global.columnState.Add(colUtf16, true);
+            global.columnState.Add(colSjis, true);
+            global.columnState.Add(colTable, false);
+            Functions.UpdateColumnStatus(colTable, false);
         }
 
         private void BtnOpen_Click(object sender, EventArgs e)
@@ -676,7 +676,7 @@ namespace Immediate_Pointer_Finder
                     }
                     lbTableName.Text = dialog.SafeFileName;
                     lbTableName.Visible = true;
-                    Functions.UpdateColumnStatus(columnHeader7, true);
+                    Functions.UpdateColumnStatus(colTable, true);
                     Filter(txtFilter.CurrentText);
                 }
             }
@@ -691,11 +691,11 @@ namespace Immediate_Pointer_Finder
         {
             using (ColumnsChooserFrm chooser = new ColumnsChooserFrm())
             {
-                chooser.chkAnsi.Checked = global.columnState[global.mainForm.columnHeader3];
-                chooser.chkUtf8.Checked = global.columnState[global.mainForm.columnHeader4];
-                chooser.chkUtf16.Checked = global.columnState[global.mainForm.columnHeader5];
-                chooser.chkSjis.Checked = global.columnState[global.mainForm.columnHeader6];
-                chooser.chkTable.Checked = global.columnState[global.mainForm.columnHeader7];
+                chooser.chkAnsi.Checked = global.columnState[global.mainForm.colAnsi];
+                chooser.chkUtf8.Checked = global.columnState[global.mainForm.colUtf8];
+                chooser.chkUtf16.Checked = global.columnState[global.mainForm.colUtf16];
+                chooser.chkSjis.Checked = global.columnState[global.mainForm.colSjis];
+                chooser.chkTable.Checked = global.columnState[global.mainForm.colTable];
                 chooser.Location = Control.MousePosition;
                 chooser.ShowDialog();
             }
@@ -888,31 +888,31 @@ namespace Immediate_Pointer_Finder
                 switch (i)
                 {
                     case 0:
-                        if (!global.columnState[columnHeader3]) continue;
+                        if (!global.columnState[colAnsi]) continue;
                         cat.ColumnIndex = 2;
                         cat.Name = string.Format(sfn, "ANSI");
                         cat.Encoding = global.ansiEncoding;
                         break;
                     case 1:
-                        if (!global.columnState[columnHeader4]) continue;
+                        if (!global.columnState[colUtf8]) continue;
                         cat.ColumnIndex = 3;
                         cat.Name = string.Format(sfn, "UTF8");
                         cat.Encoding = Encoding.UTF8;
                         break;
                     case 2:
-                        if (!global.columnState[columnHeader5]) continue;
+                        if (!global.columnState[colUtf16]) continue;
                         cat.ColumnIndex = 4;
                         cat.Name = string.Format(sfn, "UTF16");
                         cat.Encoding = Encoding.Unicode;
                         break;
                     case 3:
-                        if (!global.columnState[columnHeader6]) continue;
+                        if (!global.columnState[colSjis]) continue;
                         cat.ColumnIndex = 5;
                         cat.Name = string.Format(sfn, "SJIS");
                         cat.Encoding = Encoding.GetEncoding("sjis");
                         break;
                     case 4:
-                        if (!global.columnState[columnHeader7] || ThingyTable.tables.Count == 0) continue;
+                        if (!global.columnState[colTable] || ThingyTable.tables.Count == 0) continue;
                         cat.ColumnIndex = 6;
                         cat.Name = string.Format(sfn, "TABLE");
                         break;
@@ -931,11 +931,11 @@ namespace Immediate_Pointer_Finder
                 switch (i)
                 {
                     // Same skip rules as the loop above; keep both in step.
-                    case 0: if (!global.columnState[columnHeader3]) continue; break;
-                    case 1: if (!global.columnState[columnHeader4]) continue; break;
-                    case 2: if (!global.columnState[columnHeader5]) continue; break;
-                    case 3: if (!global.columnState[columnHeader6]) continue; break;
-                    case 4: if (!global.columnState[columnHeader7] || ThingyTable.tables.Count == 0) continue; break;
+                    case 0: if (!global.columnState[colAnsi]) continue; break;
+                    case 1: if (!global.columnState[colUtf8]) continue; break;
+                    case 2: if (!global.columnState[colUtf16]) continue; break;
+                    case 3: if (!global.columnState[colSjis]) continue; break;
+                    case 4: if (!global.columnState[colTable] || ThingyTable.tables.Count == 0) continue; break;
                     default: continue;
                 }
                 // Exports every listed entry, not only those passing the current filter.

@@ -20,7 +20,7 @@ namespace Immediate_Pointer_Finder.Tests
         {
             Assert.Equal("Immediate Pointer Finder 1.0", form.Text);
             Assert.Equal("4 bytes", Find<ComboBox>("cbPtrSize").Text);
-            Assert.DoesNotContain(form.columnHeader7, form.list.Columns.Cast<ColumnHeader>());
+            Assert.DoesNotContain(form.colTable, form.list.Columns.Cast<ColumnHeader>());
         }
 
         [Fact]
@@ -104,8 +104,8 @@ namespace Immediate_Pointer_Finder.Tests
             form.list.ContextMenuStrip.Items["chooseColumnsToolStripMenuItem"].PerformClick();
             Assert.Equal(new[] { true, false }, chooserStartedWith);
             Assert.Equal(5, rowLengthWithoutUtf16);
-            Assert.DoesNotContain(form.columnHeader5, form.list.Columns.Cast<ColumnHeader>());
-            Assert.Contains(form.columnHeader7, form.list.Columns.Cast<ColumnHeader>());
+            Assert.DoesNotContain(form.colUtf16, form.list.Columns.Cast<ColumnHeader>());
+            Assert.Contains(form.colTable, form.list.Columns.Cast<ColumnHeader>());
             Assert.Equal(6, Rows()[0].Length);
         }
 
