@@ -41,12 +41,12 @@ namespace Immediate_Pointer_Finder
         /// </summary>
         private Byte[] MakePatternBytes(String pattern)
         {
-            Byte[] intPattern = null;
+            Byte[] patternBytes = null;
             strPattern = FixPattern(pattern);
             if (strPattern.Length > 0)
             {
-                intPattern = new Byte[strPattern.Length / 2];
-                int intPatternIDX = 0;
+                patternBytes = new Byte[strPattern.Length / 2];
+                int patternIndex = 0;
                 for (int x = 0; x < strPattern.Length; x += 2)
                 {
                     Int32 j;
@@ -59,12 +59,10 @@ namespace Immediate_Pointer_Finder
                         k = byte.Parse(strPattern[x + 1].ToString(), System.Globalization.NumberStyles.HexNumber);
                     else k = 0;
 
-                    Int32 i = k;
-                    Byte integer = (Byte)((j << 4) + i);
-                    intPattern[intPatternIDX++] = integer;
+                    patternBytes[patternIndex++] = (Byte)((j << 4) + k);
                 }
             }
-            return intPattern;
+            return patternBytes;
         }
 
         /// <summary>
@@ -94,19 +92,18 @@ namespace Immediate_Pointer_Finder
         /// </summary>
         private Boolean MaskCheck(Int32 pos)
         {
-            bool lNibble = false, hNibble = false;
+            bool highNibble = false, lowNibble = false;
             for (int x = 0; x < btPattern.Length; x++)
             {
                 int X = x * 2;
-                lNibble = (strPattern[X] != '?');
-                hNibble = (strPattern[X + 1] != '?');
-                if (lNibble || hNibble)
+                highNibble = (strPattern[X] != '?');
+                lowNibble = (strPattern[X + 1] != '?');
+                if (highNibble || lowNibble)
                 {
-                    int i0 = (lNibble ? btPattern[x] >> 4 : 0);
-                    int i1 = (hNibble ? btPattern[x] & 0xF : 0);
+                    int i0 = (highNibble ? btPattern[x] >> 4 : 0);
+                    int i1 = (lowNibble ? btPattern[x] & 0xF : 0);
                     byte cmp = (byte)((i0 << 4) + i1);
-                    int charIDX = pos + x;
-                    if (cmp != (dumpedMemory[charIDX] & ((lNibble ? 0xF0 : 0) | (hNibble ? 0x0F : 0))))
+                    if (cmp != (dumpedMemory[pos + x] & ((highNibble ? 0xF0 : 0) | (lowNibble ? 0x0F : 0))))
                         return false;
                 }
             }
