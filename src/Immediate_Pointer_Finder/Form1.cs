@@ -844,7 +844,6 @@ namespace Immediate_Pointer_Finder
 
             if (((ListView)sender).Name == "listEditor" && e.Item.Tag != null)
             {
-                int selectedIndex = (int)e.Item.Tag;
                 if (global.selectedIndex > -1 && e.Item.ListView.Items.Count > 0)
                 {
                     e.SubItem.ForeColor = Color.Black;

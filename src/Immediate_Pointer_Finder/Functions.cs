@@ -47,15 +47,15 @@ namespace Immediate_Pointer_Finder
             if (length > 715827882)
                 return String.Empty;
 
-            int num1 = length * 3;
-            char[] chArray = new char[num1];
+            int charCount = length * 3;
+            char[] chArray = new char[charCount];
 
-            int num2 = startIndex;
-            for (int index = 0; index < num1; index += 3)
+            int byteIndex = startIndex;
+            for (int index = 0; index < charCount; index += 3)
             {
-                byte num3 = value[num2++];
-                chArray[index] = GetHexValue((int)num3 / 16);
-                chArray[index + 1] = GetHexValue((int)num3 % 16);
+                byte current = value[byteIndex++];
+                chArray[index] = GetHexValue(current / 16);
+                chArray[index + 1] = GetHexValue(current % 16);
                 chArray[index + 2] = ' ';
             }
             // Length minus one drops the trailing space.
@@ -66,9 +66,9 @@ namespace Immediate_Pointer_Finder
         {
             // 48 is '0' and 65 is 'A', so 10 maps to 'A'.
             if (i < 10)
-                return (char)((int)i + 48);
+                return (char)(i + 48);
             else
-                return (char)((int)i - 10 + 65);
+                return (char)(i - 10 + 65);
         }
 
         private delegate object SafeCallDelegate(Control ctl, Action action);
